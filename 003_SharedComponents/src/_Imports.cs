@@ -1,0 +1,16 @@
+global using Microsoft.AspNetCore.Components;
+global using Microsoft.AspNetCore.Components.Forms;
+global using Microsoft.AspNetCore.Components.Routing;
+namespace SharedComponents;
+public class _Imports : ComponentBase
+{
+    #nullable disable
+    /// <summary>
+    /// Empty render body; the class exists only to carry the global usings for the component
+    /// library.
+    /// </summary>
+    protected override void BuildRenderTree(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+    {
+    }
+    #pragma warning restore 1998
+}
