@@ -233,7 +233,7 @@ namespace BpmnUtils.Xml
                     // quantity property is really present is checked later in
                     // MapCamundaExtensionElements.
                     if (tDataAssociation.extensionElements?.Any == null)
-                        throw new InvalidDataException($"Data Association with id {tDataAssociation.id} must have one extension property with name '{DataAssociation.QUANTITY_CAMUNDA_PROPERTY_NAME}'");
+                        throw new InvalidDataException($"Data Association with id {tDataAssociation.id} must have one extension property with name '{DataAssociation.QUANTITY_PROPERTY_NAME}'");
 
                     var dataOutput = new DataOutputAssociation(tDataAssociation.id, targetRef);
                     MapExtensionElements(dataOutput, tDataAssociation.extensionElements.Any);
@@ -264,7 +264,7 @@ namespace BpmnUtils.Xml
                         throw new InvalidDataException($"sourceRef of the dataInputAssociation is invalid");
 
                     if (tDataAssociation.extensionElements?.Any == null)
-                       throw new InvalidDataException($"Data Association with id {tDataAssociation.id} must have one extension property with name '{DataAssociation.QUANTITY_CAMUNDA_PROPERTY_NAME}'");
+                       throw new InvalidDataException($"Data Association with id {tDataAssociation.id} must have one extension property with name '{DataAssociation.QUANTITY_PROPERTY_NAME}'");
 
                     // The source must resolve to a data store already in process.Items. Any other
                     // element type is rejected.
@@ -322,9 +322,9 @@ namespace BpmnUtils.Xml
             // ExtensionElements stays null and this check is skipped.
             if(baseElement.GetType().IsSubclassOf(typeof(BpmnUtils.Bpmn.Elements.DataAssociation))
                     && baseElement.ExtensionElements != null 
-                    && baseElement.ExtensionElements.GetCamundaPropertiesValuesByName(BpmnUtils.Bpmn.Elements.DataAssociation.QUANTITY_CAMUNDA_PROPERTY_NAME).Count != 1)
+                    && baseElement.ExtensionElements.GetCamundaPropertiesValuesByName(BpmnUtils.Bpmn.Elements.DataAssociation.QUANTITY_PROPERTY_NAME).Count != 1)
             {
-                throw new InvalidDataException($"Data Association with id {baseElement.Id} must have one extension property with name '{DataAssociation.QUANTITY_CAMUNDA_PROPERTY_NAME}'");
+                throw new InvalidDataException($"Data Association with id {baseElement.Id} must have one extension property with name '{DataAssociation.QUANTITY_PROPERTY_NAME}'");
             }
         }
 

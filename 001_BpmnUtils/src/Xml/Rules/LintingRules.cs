@@ -64,10 +64,8 @@ namespace BpmnUtils.Xml.Rules
                 StringBuilder stringBuilder = new();
                 x.ToList().ForEach(group =>
                 {
-                    // Strips the first character of the full type name, e.g.
-                    // "BpmnUtils.Xml.tUserTask" becomes "mnUtils.Xml.tUserTask", not "UserTask",
-                    // because ToString includes the namespace.
-                    stringBuilder.AppendLine($"Process contains disallowed type {group.Key.ToString()[1..]} ({group.Count()}x)");
+                    // Strips the leading "t" of the type name, e.g. "tUserTask" becomes "UserTask".
+                    stringBuilder.AppendLine($"Process contains disallowed type {group.Key.Name[1..]} ({group.Count()}x)");
                 });
 
                 return stringBuilder.ToString();
@@ -144,14 +142,14 @@ namespace BpmnUtils.Xml.Rules
             // Tasks and gateways need both an incoming and an outgoing flow; missing either one
             // counts them as disconnected.
             count += tProcess.Items?
-                .Where(element => element.GetType().IsSubclassOf(typeof(tTask)) || element.GetType().IsSubclassOf(typeof(tGateway)))
+                .Where(element => typeof(tTask).IsAssignableFrom(element.GetType()) || element.GetType().IsSubclassOf(typeof(tGateway)))
                 .Select(element => element as tFlowNode)
                 .Count(flowNode => (flowNode.incoming?.Length ?? 0) == 0 || (flowNode.outgoing?.Length ?? 0) == 0) ?? 0;
             // Other flow nodes, such as start and end events, count only when they have neither
             // incoming nor outgoing flows, since a start has no incoming and an end has no
             // outgoing by design.
             count += tProcess.Items?
-                .Where(element => element.GetType().IsSubclassOf(typeof(tTask)) == false
+                .Where(element => typeof(tTask).IsAssignableFrom(element.GetType()) == false
                     && element.GetType().IsSubclassOf(typeof(tGateway)) == false
                     && element.GetType().IsSubclassOf(typeof(tFlowNode)))
                 .Select(element => element as tFlowNode)
@@ -281,7 +279,7 @@ namespace BpmnUtils.Xml.Rules
             // A task or event with several outgoing flows splits without a gateway; a single
             // outgoing flow is fine.
             var count = tProcess.Items?
-                .Where(element => element.GetType().IsSubclassOf(typeof(tTask)) || element.GetType().IsSubclassOf(typeof(tEvent)))
+                .Where(element => typeof(tTask).IsAssignableFrom(element.GetType()) || element.GetType().IsSubclassOf(typeof(tEvent)))
                 .Select(element => element as tFlowNode)
                 .Count(task => (task.outgoing?.Length ?? 0) > 1) ?? 0;
 

@@ -1,0 +1,10 @@
+namespace BpmnUtils.Xml {
+    
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.omg.org/spec/BPMN/20100524/MODEL")]
+    [System.Xml.Serialization.XmlRootAttribute("definitions", Namespace="http://www.omg.org/spec/BPMN/20100524/MODEL", IsNullable=false)]
+    public class tDefinitions {
+    }
+}

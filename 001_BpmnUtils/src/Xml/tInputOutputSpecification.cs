@@ -1,0 +1,9 @@
+namespace BpmnUtils.Xml {
+    
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.omg.org/spec/BPMN/20100524/MODEL")]
+    public class tInputOutputSpecification : tBaseElement {
+    }
+}

@@ -1,0 +1,33 @@
+namespace BpmnUtils.Xml {
+    
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.omg.org/spec/BPMN/20100524/MODEL")]
+    public class tSequenceFlow : tFlowElement {
+        
+        private string sourceRefField;
+        
+        private string targetRefField;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="IDREF")]
+        public string sourceRef {
+            get {
+                return this.sourceRefField;
+            }
+            set {
+                this.sourceRefField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="IDREF")]
+        public string targetRef {
+            get {
+                return this.targetRefField;
+            }
+            set {
+                this.targetRefField = value;
+            }
+        }
+    }
+}
