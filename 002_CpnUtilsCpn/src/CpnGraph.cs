@@ -28,17 +28,20 @@ namespace CpnUtils.Cpn
 
             workspaceElements.Cpnet.Pages.Add(page);
 
-            Queue<FlowNode> flowElementsQueue = new Queue<FlowNode>();
-            Transition actualTransition = null;
+            // Each queued node travels with the node whose outgoing flow queued it.
+            Queue<(FlowNode, FlowNode)> flowElementsQueue = new Queue<(FlowNode, FlowNode)>();
             // Ids of nodes whose successors were already queued, so a node reached again by a
             // second flow is linked but not queued twice.
             HashSet<string> exploredNodes = new HashSet<string>();
 
-            flowElementsQueue.Enqueue(process.StartEvent);
+            flowElementsQueue.Enqueue((process.StartEvent, null));
 
             while (flowElementsQueue.Count > 0)
             {
-                FlowNode actualFlowNode = flowElementsQueue.Dequeue();
+                (FlowNode actualFlowNode, FlowNode previousFlowNode) = flowElementsQueue.Dequeue();
+                // The node is linked from the transition of the node that queued it, or from the
+                // start place (null) when that node has no transition, such as the start event.
+                Transition actualTransition = page.Transitions.FirstOrDefault(transition => transition.BpmnId == previousFlowNode?.Id);
 
                 bool isActualFlowNodeExplored = exploredNodes.Contains(actualFlowNode.Id);
 
@@ -51,14 +54,6 @@ namespace CpnUtils.Cpn
                 // Runs even for explored nodes, so a node reached along another path still gets an
                 // arc from the current transition.
                 MapActualFlowNode(isActualFlowNodeExplored, actualTransition, page, actualFlowNode);
-
-                // While a queued node shares an incoming source with the current node, the current
-                // transition is kept, so siblings from the same split are linked to the same
-                // predecessor. Otherwise it becomes this node's transition, or null when this node
-                // has no transition, such as the start event.
-                actualTransition = flowElementsQueue.Any(flowNode => flowNode.Incoming.Any(sequenceFlow => actualFlowNode.Incoming.Any(sequenceFlowOfActual => sequenceFlowOfActual.SourceFlowNode.Id == sequenceFlow.SourceFlowNode.Id))) ?
-                    actualTransition
-                    : page.Transitions.FirstOrDefault(transition => transition.BpmnId == actualFlowNode.Id);
             }
 
 
@@ -94,7 +89,19 @@ namespace CpnUtils.Cpn
             }
         }
 
-        private void MapExclusiveGateway(bool isActualFlowNodeExplored, Transition actualTransition, Page page, Sealed.ExclusiveGateway exclusiveGateway)
+        /// <summary>
+        /// A parallel gateway maps as an exclusive one: one transition, linked like the others.
+        /// </summary>
+        private void MapParallelGateway(bool isActualFlowNodeExplored, Transition actualTransition, Page page, Sealed.ParallelGateway parallelGateway)
+            => MapExclusiveGateway(isActualFlowNodeExplored, actualTransition, page, parallelGateway);
+
+        /// <summary>
+        /// An inclusive gateway maps as an exclusive one: one transition, linked like the others.
+        /// </summary>
+        private void MapInclusiveGateway(bool isActualFlowNodeExplored, Transition actualTransition, Page page, Sealed.InclusiveGateway inclusiveGateway)
+            => MapExclusiveGateway(isActualFlowNodeExplored, actualTransition, page, inclusiveGateway);
+
+        private void MapExclusiveGateway(bool isActualFlowNodeExplored, Transition actualTransition, Page page, Gateway exclusiveGateway)
         {
             IdSequenceGenerator sequenceGenerator = page.Cpnet.IdSequenceGenerator;
 
@@ -158,12 +165,12 @@ namespace CpnUtils.Cpn
             }
         }
 
-        private void AddNextElementsToQueue(Queue<FlowNode> flowElementsQueue, FlowNode actualFlowNode)
+        private void AddNextElementsToQueue(Queue<(FlowNode, FlowNode)> flowElementsQueue, FlowNode actualFlowNode)
         {
             // Every outgoing flow's target is queued, duplicates included; the explored set
             // handles repeats.
             actualFlowNode.Outgoing.
-                ForEach(sequenceFlow => flowElementsQueue.Enqueue(sequenceFlow.DestinationFlowNode));
+                ForEach(sequenceFlow => flowElementsQueue.Enqueue((sequenceFlow.DestinationFlowNode, actualFlowNode)));
         }
 
         private void MapStartEvent(Page page, StartEvent startEvent)

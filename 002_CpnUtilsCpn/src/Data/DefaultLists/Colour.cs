@@ -1,0 +1,9 @@
+namespace CpnUtils.Cpn.Data.DefaultLists
+{
+    /// <summary>
+    /// Colour of a line, fill or text.
+    /// </summary>
+    public enum Colour
+    {
+    }
+}
