@@ -46,8 +46,8 @@ public partial class InformationModal
         // Escape. Rebuilt on every parameter set so the attributes follow the current value.
         modalBackDropAttributes = new Dictionary<string, object>()
         {
-            { "data-bs-backdrop", CloseOnOutsideClick ? string.Empty : "static" },
-            { "data-bs-keyboard", CloseOnOutsideClick ? string.Empty : "false" }
+            { "data-bs-backdrop", CloseOnOutsideClick ? "true" : "static" },
+            { "data-bs-keyboard", CloseOnOutsideClick ? "true" : "false" }
         };
     }
     #endregion
