@@ -15,6 +15,7 @@ public class ComponentTests : BunitContext
             .Add(div => div.InitY, 40)
             .AddChildContent("<p>Notes</p>"));
 
+        Assert.Equal("true", cut.Find("div[draggable]").GetAttribute("draggable"));
         Assert.Equal("Notes", cut.Find("div[draggable] p").TextContent);
         Assert.Contains("top: 40px; left: 30px;", cut.Find("div[draggable]").GetAttribute("style"));
 
