@@ -98,6 +98,7 @@ public class BpmnXmlTests
         { BpmnText.File(BpmnText.Nodes("startEvent S; task T; endEvent E", "S>T T>E")).Replace("targetRef=\"E\"", "targetRef=\"Nowhere\""), "targetRef 'Nowhere' of the flow Flow_1 is invalid" },
         { BpmnText.File(BpmnText.Nodes("startEvent S; task T <bpmn:dataInputAssociation id=\"In_1\"><bpmn:sourceRef>Store</bpmn:sourceRef></bpmn:dataInputAssociation>; endEvent E; dataStoreReference Store", "S>T T>E")),
             "Data Association with id In_1 must have one extension property with name 'quantity'" },
+        { WithOutput("<camunda:inputOutput />"), "Data Association with id Out_1 must have one extension property with name 'quantity'" },
         { WithOutput(Properties("quantity:1", "quantity:2")), "Data Association with id Out_1 must have one extension property with name 'quantity'" },
         { WithOutput(Properties(" :1")), "Data Association with id Out_1 has empty extention property name" },
         { WithOutput(Properties("quantity: ")), "Data Association with id Out_1 has empty extention property value" },

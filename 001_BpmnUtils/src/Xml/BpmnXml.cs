@@ -231,7 +231,7 @@ namespace BpmnUtils.Xml
 
                     // Rejects an association with no extension elements at all. Whether the
                     // quantity property is really present is checked later in
-                    // MapCamundaExtensionElements.
+                    // MapExtensionElements.
                     if (tDataAssociation.extensionElements?.Any == null)
                         throw new InvalidDataException($"Data Association with id {tDataAssociation.id} must have one extension property with name '{DataAssociation.QUANTITY_PROPERTY_NAME}'");
 
@@ -290,6 +290,8 @@ namespace BpmnUtils.Xml
 
                 if (camundaProperties != null)
                     MapCamundaExtensionElements(baseElement, camundaProperties); 
+                else if (baseElement is DataAssociation)
+                    throw new InvalidDataException($"Data Association with id {baseElement.Id} must have one extension property with name '{DataAssociation.QUANTITY_PROPERTY_NAME}'");
             }
             catch (InvalidOperationException e)
             {
@@ -318,8 +320,8 @@ namespace BpmnUtils.Xml
             }
             // Applies to data associations only: once properties are read, the quantity property
             // must occur exactly once. For example, two entries with that name give a count of 2
-            // and the file is rejected. If no camunda:properties tag was present,
-            // ExtensionElements stays null and this check is skipped.
+            // and the file is rejected. A data association with no camunda:properties tag is
+            // rejected in MapExtensionElements.
             if(baseElement.GetType().IsSubclassOf(typeof(BpmnUtils.Bpmn.Elements.DataAssociation))
                     && baseElement.ExtensionElements != null 
                     && baseElement.ExtensionElements.GetCamundaPropertiesValuesByName(BpmnUtils.Bpmn.Elements.DataAssociation.QUANTITY_PROPERTY_NAME).Count != 1)
