@@ -39,7 +39,7 @@ namespace BpmnUtils.Xml.Rules
         /// </summary>
         internal static readonly List<Func<tProcess, string>> ALL_RULES = new()
         {
-            CheckDissalowedTypes,
+            CheckDisallowedTypes,
             CheckNoNonBlankEndEvent,
             CheckNoNonBlankStartEvent,
             CheckSingleBlankStartEvent,
@@ -51,18 +51,18 @@ namespace BpmnUtils.Xml.Rules
             CheckNoDisconnected
         };
 
-        internal static string? CheckDissalowedTypes(tProcess tProcess)
+        internal static string? CheckDisallowedTypes(tProcess tProcess)
         {
-            // Items may be null; the null-conditional leaves gr null, which is replaced by an
-            // empty sequence below.
-            var gr = tProcess.Items?
+            // Items may be null; the null-conditional then gives null, which is replaced by an
+            // empty sequence.
+            var disallowedTypeGroups = tProcess.Items?
                 .Where(element => DISALLOWED_TYPES.Any(type => type == element.GetType()))
-                .GroupBy(element => element.GetType());
-            var x = gr ?? Enumerable.Empty<IGrouping<Type, tFlowElement>>();
-            if (x.Any())
+                .GroupBy(element => element.GetType())
+                ?? Enumerable.Empty<IGrouping<Type, tFlowElement>>();
+            if (disallowedTypeGroups.Any())
             {
                 StringBuilder stringBuilder = new();
-                x.ToList().ForEach(group =>
+                disallowedTypeGroups.ToList().ForEach(group =>
                 {
                     // Strips the leading "t" of the type name, e.g. "tUserTask" becomes "UserTask".
                     stringBuilder.AppendLine($"Process contains disallowed type {group.Key.Name[1..]} ({group.Count()}x)");
@@ -227,7 +227,7 @@ namespace BpmnUtils.Xml.Rules
             var count = tProcess.Items?
                 .Where(element => element.GetType() == typeof(tDataStoreReference))
                 .Select(tDataStoreReference => tDataStoreReference.id)
-                .Count(tDataStoreReference => dataStoreReferencesIds.Contains(tDataStoreReference) == false);
+                .Count(dataStoreReferenceId => dataStoreReferencesIds.Contains(dataStoreReferenceId) == false);
 
             // Items being null yields 0 rather than a count.
             return count ?? 0;
@@ -237,21 +237,21 @@ namespace BpmnUtils.Xml.Rules
         {
             // Flows are keyed by "source#target", so two flows between the same pair count as
             // duplicates regardless of name or condition.
-            IEnumerable<IGrouping<string, tSequenceFlow>>? duplicatedSequenceFlowGroups = tProcess.Items?
+            IEnumerable<IGrouping<string, tSequenceFlow>>? sequenceFlowGroups = tProcess.Items?
                 .Where(element => element.GetType() == typeof(tSequenceFlow))
                 .Select(element => element as tSequenceFlow)
                 .GroupBy(sequenceFlow => sequenceFlow.sourceRef + "#" + sequenceFlow.targetRef);
-            var duplicatedSequenceFlowGroupsWithoutName = duplicatedSequenceFlowGroups?
+            var duplicatedSequenceFlowGroups = sequenceFlowGroups?
                 .Where(group => group.Count() > 1);
-            var duplicatedSequenceFlowGroupsWithoutNameCount = duplicatedSequenceFlowGroupsWithoutName?.Count() ?? 0;
+            var duplicatedSequenceFlowGroupsCount = duplicatedSequenceFlowGroups?.Count() ?? 0;
 
-            if (duplicatedSequenceFlowGroupsWithoutNameCount > 0)
+            if (duplicatedSequenceFlowGroupsCount > 0)
             {
                 StringBuilder stringBuilder = new();
                 // The count in the headline is the number of distinct duplicated pairs, not the
                 // number of surplus flows.
-                stringBuilder.AppendLine($"Process contains duplicated flows ({duplicatedSequenceFlowGroupsWithoutNameCount}x)");
-                foreach (var group in duplicatedSequenceFlowGroupsWithoutName!)
+                stringBuilder.AppendLine($"Process contains duplicated flows ({duplicatedSequenceFlowGroupsCount}x)");
+                foreach (var group in duplicatedSequenceFlowGroups!)
                 {
                     tSequenceFlow sequenceFlow = group.First();
                     stringBuilder.AppendLine($" - Duplicated flow from {sequenceFlow.sourceRef} to {sequenceFlow.targetRef} ({group.Count()})");
