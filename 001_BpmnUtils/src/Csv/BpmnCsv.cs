@@ -15,7 +15,7 @@ namespace BpmnUtils.Csv
         {
             // Sequence flows and data store references are excluded from the element list; flows
             // become cells and stores get their own rows and columns.
-            var fes = process.FlowElementsWithoutSequenceFlowsAndDataStoreReferences.ToArray();
+            var flowElements = process.FlowElementsWithoutSequenceFlowsAndDataStoreReferences.ToArray();
             var dataStores = process.DataStoreReferences.ToArray();
             // Input associations are collected while walking element rows, because they are
             // written later on the data store rows that are their source.
@@ -26,15 +26,15 @@ namespace BpmnUtils.Csv
             csv.Append(';');
             // Header starts with an empty cell above the row-id column; each id is followed by
             // ';', so lines end with a trailing separator.
-            foreach (var flowElement in fes.Concat(dataStores))
+            foreach (var flowElement in flowElements.Concat(dataStores))
             {
                 csv.Append(flowElement.Id).Append(';');
             }
 
             // each row
-            for (int i = 0; i < fes.Length; i++)
+            for (int i = 0; i < flowElements.Length; i++)
             {
-                var sourceElement = fes[i];
+                var sourceElement = flowElements[i];
                 var dataOutputAssociations = new List<DataOutputAssociation>();
                 var sequenceFlows = new List<SequenceFlow>();
                 if (sourceElement.ImplementsIWithDataOutputAssociations)
@@ -43,18 +43,18 @@ namespace BpmnUtils.Csv
                     sequenceFlows.AddRange((sourceElement as FlowNode)?.Outgoing ?? new());
                 if (sourceElement.ImplementsIWithDataInputAssociations)
                 {
-                    foreach (var x in ((IWithDataInputAssociations)sourceElement).DataInputAssociations)
+                    foreach (var dataInputAssociation in ((IWithDataInputAssociations)sourceElement).DataInputAssociations)
                     {
-                        dataInputAssociations.Add(Tuple.Create(sourceElement.Id, x));
+                        dataInputAssociations.Add(Tuple.Create(sourceElement.Id, dataInputAssociation));
                     }
                 }
 
                 csv.Append(Environment.NewLine);
                 csv.Append(sourceElement.Id);
 
-                for (int j = 0; j < fes.Length; j++)
+                for (int j = 0; j < flowElements.Length; j++)
                 {
-                    var destinationElement = fes[j];
+                    var destinationElement = flowElements[j];
                     csv.Append(';');
                     // The diagonal stays empty; self-loop flows are never written.
                     if (j == i) continue;
@@ -63,7 +63,7 @@ namespace BpmnUtils.Csv
                     var sequenceFlow = sequenceFlows.FirstOrDefault(x => x.DestinationFlowNode.Id == destinationElement.Id);
                     // A flow's name is used as its quantity; an unnamed flow counts as "1", no
                     // flow leaves the cell empty.
-                    string quantity = ((sequenceFlow == null)) ? string.Empty : (string.IsNullOrWhiteSpace(sequenceFlow.Name)) ? "1" : sequenceFlow.Name;
+                    string quantity = (sequenceFlow == null) ? string.Empty : (string.IsNullOrWhiteSpace(sequenceFlow.Name)) ? "1" : sequenceFlow.Name;
                     csv.Append(quantity);
                 }
 
@@ -74,13 +74,13 @@ namespace BpmnUtils.Csv
                     var dataOutputAssociation = dataOutputAssociations.FirstOrDefault(x => x.TargetDataStoreReference.Id == destinationElement.Id);
                     // An empty or whitespace Quantity string becomes "1"; a missing association
                     // leaves the cell empty.
-                    string quantity = ((dataOutputAssociation == null)) ? string.Empty : (string.IsNullOrWhiteSpace(dataOutputAssociation.Quantity.ToString())) ? "1" : dataOutputAssociation.Quantity.ToString();
+                    string quantity = (dataOutputAssociation == null) ? string.Empty : (string.IsNullOrWhiteSpace(dataOutputAssociation.Quantity.ToString())) ? "1" : dataOutputAssociation.Quantity.ToString();
                     csv.Append(quantity);
                 }
                 csv.Append(';');
             }
 
-            // each row for datastore referneces as we have row better write only datainput associations
+            // each row for datastore references as we have row better write only datainput associations
             for (int i = 0; i < dataStores.Length; i++)
             {
                 var sourceElement = dataStores[i];
@@ -91,14 +91,14 @@ namespace BpmnUtils.Csv
                 csv.Append(Environment.NewLine);
                 csv.Append(sourceElement.Id);
 
-                for (int j = 0; j < fes.Length; j++)
+                for (int j = 0; j < flowElements.Length; j++)
                 {
-                    var destinationElement = fes[j];
+                    var destinationElement = flowElements[j];
                     csv.Append(';');
                     // Item1 is the id of the element that consumes the store, so the cell sits in
                     // that element's column.
                     var dataInputAssociation = dataInputAssociationsForSource.FirstOrDefault(x => x.Item1 == destinationElement.Id)?.Item2;
-                    string quantity = ((dataInputAssociation == null)) ? string.Empty : (string.IsNullOrWhiteSpace(dataInputAssociation.Quantity.ToString())) ? "1" : dataInputAssociation.Quantity.ToString();
+                    string quantity = (dataInputAssociation == null) ? string.Empty : (string.IsNullOrWhiteSpace(dataInputAssociation.Quantity.ToString())) ? "1" : dataInputAssociation.Quantity.ToString();
                     csv.Append(quantity);
                 }
                 csv.Append(';');
