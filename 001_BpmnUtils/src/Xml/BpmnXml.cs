@@ -45,8 +45,7 @@ namespace BpmnUtils.Xml
             var serializer = new XmlSerializer(typeof(tDefinitions));
             try
             {
-                var tDefinitions = serializer.Deserialize(xmlStream) as tDefinitions ?? throw new InvalidDataException("Xml file is not valid");
-                return tDefinitions;
+                return serializer.Deserialize(xmlStream) as tDefinitions ?? throw new InvalidDataException("Xml file is not valid");
             }
             catch (InvalidOperationException e)
             {
