@@ -135,7 +135,7 @@ namespace CpnUtils.Cpn
 
         private void MapTask(bool isActualFlowNodeExplored, Transition actualTransition, Page page, Sealed.Task task)
         {
-            IdSequenceGenerator sequenceGenerator = page.Cpnet.IdSequenceGenerator; ;
+            IdSequenceGenerator sequenceGenerator = page.Cpnet.IdSequenceGenerator;
 
             // An explored task reuses its transition, found by BPMN id, so each task maps to
             // exactly one transition.
@@ -175,7 +175,7 @@ namespace CpnUtils.Cpn
 
         private void MapStartEvent(Page page, StartEvent startEvent)
         {
-            IdSequenceGenerator sequenceGenerator = page.Cpnet.IdSequenceGenerator; ;
+            IdSequenceGenerator sequenceGenerator = page.Cpnet.IdSequenceGenerator;
 
             // The start place keeps the BPMN id and is stored on the page so the first transitions
             // can attach to it.
@@ -186,7 +186,7 @@ namespace CpnUtils.Cpn
 
         private void MapEndEvent(bool isActualFlowNodeExplored, Transition actualTransition, Page page, EndEvent endEvent)
         {
-            IdSequenceGenerator sequenceGenerator = page.Cpnet.IdSequenceGenerator; ;
+            IdSequenceGenerator sequenceGenerator = page.Cpnet.IdSequenceGenerator;
 
             // An end reached twice reuses its single place, so several branches can end on it.
             Place end = isActualFlowNodeExplored ?

@@ -28,19 +28,18 @@ namespace CpnUtils.Csv
 
             // Row order must match the header order, places first and then transitions, or cells
             // land under the wrong column.
-            List<IId> combinations = new List<IId>();
-            combinations.AddRange(page.Places);
-            combinations.AddRange(page.Transitions);
-            IId[] enumeration = combinations.ToArray();
+            List<IId> placesAndTransitions = new List<IId>();
+            placesAndTransitions.AddRange(page.Places);
+            placesAndTransitions.AddRange(page.Transitions);
 
-            for (int i = 0; i < combinations.Count; i++)
+            for (int i = 0; i < placesAndTransitions.Count; i++)
             {
-                IId sourceElement = combinations[i];
+                IId sourceElement = placesAndTransitions[i];
 
                 csvFragment.Append(System.Environment.NewLine)
                     .Append(sourceElement.Id);
 
-                for (int j = 0; j < combinations.Count; j++)
+                for (int j = 0; j < placesAndTransitions.Count; j++)
                 {
                     csvFragment.Append(';');
 
@@ -50,13 +49,11 @@ namespace CpnUtils.Csv
                         continue;
                     }
 
-                    var destinationElement = combinations[j];
-                    // These casts rely on every place and transition implementing IArcs.
-                    IArcs destinationArcs = (IArcs)combinations[j];
+                    var destinationElement = placesAndTransitions[j];
+                    // This cast relies on every place and transition implementing IArcs.
                     IArcs sourceArcs = (IArcs)sourceElement;
 
                     bool sourceElementIsPlace = sourceElement.GetType() == typeof(Place);
-                    bool destinationIsPlace = destinationElement.GetType() == typeof(Place);
 
                     // A place's outgoing arcs end on transitions and a transition's end on places,
                     // so the far end is read from the opposite side of the arc.
