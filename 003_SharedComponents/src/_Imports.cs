@@ -4,13 +4,11 @@ global using Microsoft.AspNetCore.Components.Routing;
 namespace SharedComponents;
 public class _Imports : ComponentBase
 {
-    #nullable disable
     /// <summary>
     /// Empty render body; the class exists only to carry the global usings for the component
     /// library.
     /// </summary>
-    protected override void BuildRenderTree(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
+    protected override void BuildRenderTree(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder builder)
     {
     }
-    #pragma warning restore 1998
 }
